@@ -62,8 +62,10 @@ namespace MediaPlayerFullScreen
         private void RadMediaPlayer1_MediaOpened(object sender, Telerik.Windows.RadRoutedEventArgs e)
         {
             // Plays from the position saved when full screen was toggled, so playback continues at
-            // the same point after the player is moved between the page and the popup.
+            // the same point after the player is moved between the page and the popup. The saved
+            // position is used once, so an item opened later starts from its beginning.
             RadMediaPlayer1.MediaElement.Position = currentMediaElementPosition;
+            currentMediaElementPosition = TimeSpan.Zero;
             RadMediaPlayer1.MediaElement.Play();
         }
     }
