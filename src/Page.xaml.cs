@@ -27,7 +27,7 @@ namespace MediaPlayerFullScreen
             if (Application.Current.Host.Content.IsFullScreen)
             {
                 // Sized to the host as measured after it entered full screen.
-                RadMediaPlayer1.Width = System.Windows.Application.Current.Host.Content.ActualWidth;
+                RadMediaPlayer1.Width = Application.Current.Host.Content.ActualWidth;
                 RadMediaPlayer1.Height = Application.Current.Host.Content.ActualHeight;
                 popUp.IsOpen = true;
                 // A control can have only one visual parent, so it must leave the grid before it
